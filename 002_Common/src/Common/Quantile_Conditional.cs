@@ -34,7 +34,7 @@ namespace Common
         public Quantile_Conditional(double value, double[] values_sorted)
         {
             int n = values_sorted.Length;
-            int index = Util.BinarySearch(value, values_sorted);
+            int index = Utilities.BinarySearch(value, values_sorted);
             // Split at either end leaves one side empty; q = NaN marks failure and CNq and CPq
             // stay 0.
             if (index == 0 || index == n)

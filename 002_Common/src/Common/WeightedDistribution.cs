@@ -101,7 +101,7 @@ namespace Common
 
             sample.ForEach(v =>
                 {
-                    int pos = Util.BinarySearch(v.value, search);
+                    int pos = Utilities.BinarySearch(v.value, search);
                     pdf.pdf[pos].prob += (float)v.weight;                    
                 });
 
@@ -137,7 +137,7 @@ namespace Common
 
 
         public static readonly string Display_Odds = "Odds";
-        public static readonly string Display_Omega = Util.Omega;
+        public static readonly string Display_Omega = Utilities.Omega;
         public static readonly string Display_UPR = "UPR";
 
         public PartialMomentSet(WeightedDistribution wd, double mar, IEnumerable<decimal> a, IEnumerable<decimal> b)

@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Linq;
 
 namespace VALNODEX {
-	using u = Common.u;
+	using u = Common.Utilities;
 	public static class Data {
 		public const int EEA = 62;
 		public static Dictionary<int, TR_Assumption_Set> ASSes = new Dictionary<int, TR_Assumption_Set>();
@@ -47,7 +47,7 @@ namespace VALNODEX {
 					Cohorts[cohort] = new Dictionary<int, Cohort>();
 					sexes.Foreach(sex => {
 						// Read Life Table for this year of birth
-						LT_Age[] cohsexages = new LT_Age[ages_years.n];
+						LT_Age[] cohsexages = new LT_Age[ages_years.exclusiveEnd];
 						ages_years.Foreach(age => {
 							// The age is used directly as the array index, so the annual age range
 							// is expected to start at 0.
@@ -223,7 +223,7 @@ namespace VALNODEX {
 						pp[i] = Quantile(i / 100.0);
 					}
 					// 100 is not a quantile lookup but the month count of the table.
-					pp[100] = Data.ages_months.n;
+					pp[100] = Data.ages_months.exclusiveEnd;
 				}
 				return pp;
 			}

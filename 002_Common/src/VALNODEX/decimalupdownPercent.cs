@@ -1,4 +1,4 @@
-using Utilities;
+using Utilities = Common.Utilities;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
