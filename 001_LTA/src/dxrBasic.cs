@@ -8,6 +8,7 @@ using VALNODEX;
 using System.ComponentModel.Design;
 using System.Drawing.Printing;
 using Common;
+using u = Common.Utilities;
 
 using System.Windows.Forms;
 

@@ -7,7 +7,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static Common.u;
+using static Common.Utilities;
 
 namespace LTA
 {
@@ -64,8 +64,8 @@ namespace LTA
             txtAgeRangeProbs.Text = "Probabilities (%) of ranges of age-at-death (D) for selected current ages:" + CRLF(2);
             
             txtAgeRangeProbs.Text += "Age" + tab + "D<" + age_range_years.first + tab +
-                "D" + GE + age_range_years.first + tab + "D" + LE + age_range_years.last + tab +
-                "D>" + age_range_years.last + tab + age_range_years.first + LE + "D" + LE + age_range_years.last +
+                "D" + GreaterOrEqual + age_range_years.first + tab + "D" + LessOrEqual + age_range_years.last + tab +
+                "D>" + age_range_years.last + tab + age_range_years.first + LessOrEqual + "D" + LessOrEqual + age_range_years.last +
                 "\r\n-------------------------------------------------------------------------------------------------------\r\n";
 
             ages.ForEach(age =>
@@ -119,7 +119,7 @@ namespace LTA
             // Returns before ages.Min(), which throws on an empty array.
             if (ages.Length == 0) return;
 
-            d.AxisX.Range.SetInternalMinMaxValues(ages.Min(), Data.ages_years.n);
+            d.AxisX.Range.SetInternalMinMaxValues(ages.Min(), Data.ages_years.exclusiveEnd);
             d.AxisX.GridSpacing = (ages.Min() >= 110 ? 1 : 5);
             clAgeRangeLeft.AxisValue = age_range_years.first;
             // Placed at last + 1 so the line marks the end of the last included year.

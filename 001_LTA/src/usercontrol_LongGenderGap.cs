@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Common.u;
+using static Common.Utilities;
 using DevExpress.Utils;
 using DevExpress.XtraCharts;
 using DevExpress.XtraPrinting;
@@ -190,7 +190,7 @@ namespace LTA
 
             if (use_calYear)
             {
-                xyd.AxisX.Range.SetInternalMinMaxValues(calyear_range.first, calyear_range.n);
+                xyd.AxisX.Range.SetInternalMinMaxValues(calyear_range.first, calyear_range.exclusiveEnd);
                 // Gridlines are every 10 years once the range spans 10 or more, and every year
                 // otherwise.
                 xyd.AxisX.GridSpacing = calyear_range.spread >= 10 ? 10 : 1;
@@ -198,7 +198,7 @@ namespace LTA
             }
             else
             {
-                xyd.AxisX.Range.SetInternalMinMaxValues(coh_list.first, coh_list.n);
+                xyd.AxisX.Range.SetInternalMinMaxValues(coh_list.first, coh_list.exclusiveEnd);
                 xyd.AxisX.GridSpacing = coh_list.spread >= 10 ? 10 : 1;
                 ((Axis2D) xyd.AxisX).Title.Text = "Birth Year";
             }
@@ -218,9 +218,9 @@ namespace LTA
             }
             else
             {
-                // The age axis runs from the current age up to Data.ages_years.n.
-                xyd.AxisY.Range.SetInternalMinMaxValues(age, Data.ages_years.n);
-                xyd.AxisY.GridSpacing = (Data.ages_years.n - age) > 10 ? 10 : 1;
+                // The age axis runs from the current age up to Data.ages_years.exclusiveEnd.
+                xyd.AxisY.Range.SetInternalMinMaxValues(age, Data.ages_years.exclusiveEnd);
+                xyd.AxisY.GridSpacing = (Data.ages_years.exclusiveEnd - age) > 10 ? 10 : 1;
                 ((Axis2D) xyd.AxisY).Title.Text = "Age (years)";
                 ((Axis2D) xyd.SecondaryAxesY[0]).Title.Text = "Gap in Age (years)";
                 ((ChartTitle) dxChart.Titles[0]).Text = fnc == 1 ?
@@ -235,7 +235,7 @@ namespace LTA
 
         ChartTitle IHasPrintableComponent.Watermark
         {
-            get { return dxChart.Titles[2]; }
+            get { return dxChart.Titles[1]; }
             set { dxChart.Titles.Add(value); }
         }
 

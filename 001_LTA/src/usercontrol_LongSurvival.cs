@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraCharts;
 using Common;
+using u = Common.Utilities;
 using VALNODEX;
 using System.Drawing;
 
@@ -77,12 +78,12 @@ namespace LTA
             nudAge.Initialize(age, Calculate, false);
             nudAlt0.Initialize(99.99, Calculate);
             nudAlt1.Initialize(99.9999, Calculate);
-            nudAge0.Initialize(age + 20, Calculate, preset_okay_to_recalc: true);
-            nudAge1.Initialize(age + 40, Calculate, preset_okay_to_recalc: true);
-            nudAge2.Initialize(age + 55, Calculate, preset_okay_to_recalc: true);
-            nudAge3.Initialize(age + 75, Calculate, preset_okay_to_recalc: true);
-            nudAge4.Initialize(age + 90, Calculate, preset_okay_to_recalc: true);
-            nudAge5.Initialize(VALNODEX.Data.ages_years.n, Calculate, preset_okay_to_recalc: true);
+            nudAge0.Initialize(age + 20, Calculate, max_age_120: true);
+            nudAge1.Initialize(age + 40, Calculate, max_age_120: true);
+            nudAge2.Initialize(age + 55, Calculate, max_age_120: true);
+            nudAge3.Initialize(age + 75, Calculate, max_age_120: true);
+            nudAge4.Initialize(age + 90, Calculate, max_age_120: true);
+            nudAge5.Initialize(VALNODEX.Data.ages_years.exclusiveEnd, Calculate, max_age_120: true);
 
             chkCalYear.CheckedChanged += (_s, _e) => Calculate();
 
@@ -238,8 +239,8 @@ namespace LTA
             {
                 series_percentiles_lst.ForEach(s => s.UpdateDataSource(coh_base_age_data, X_axis_values));
                 // Survival ages can run only from the attained age up to the top of the age table.
-                xyd.AxisY.Range.SetInternalMinMaxValues(age, Data.ages_years.n);
-                xyd.AxisY.GridSpacing = (Data.ages_years.n - age > 10) ? 10 : 1;
+                xyd.AxisY.Range.SetInternalMinMaxValues(age, Data.ages_years.exclusiveEnd);
+                xyd.AxisY.GridSpacing = (Data.ages_years.exclusiveEnd - age > 10) ? 10 : 1;
                 xyd.AxisY.Title.Text = "Age to which Percentile will Survive";
 
                 dxChart.Titles[0].Text = "Survival Age Percentiles for " + u.Sex.Displays(sex) + " Born from " + cohs.first + " to " + cohs.last + " having Attained Age " + age;
@@ -258,7 +259,7 @@ namespace LTA
 
         // exported live - for chart printing
         ChartControl IHasPrintableComponent.chart_to_print { get { return this.dxChart; } }
-        ChartTitle IHasPrintableComponent.Watermark { get { return this.dxChart.Titles[2]; } set { this.dxChart.Titles.Add(value); } }
+        ChartTitle IHasPrintableComponent.Watermark { get { return this.dxChart.Titles[1]; } set { this.dxChart.Titles.Add(value); } }
 
         protected override void Dispose(bool disposing)
         {
