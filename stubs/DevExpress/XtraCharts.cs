@@ -19,9 +19,9 @@ namespace DevExpress.XtraCharts.Printing
 
 namespace DevExpress.XtraCharts
 {
-    public enum DashStyle { Solid, Dot }
-    public enum NumericFormat { General, Percent }
-    public enum FillMode { Solid, Gradient }
+    public enum DashStyle { Dot }
+    public enum NumericFormat { Percent }
+    public enum FillMode { Gradient }
     public enum RectangleGradientMode { BottomToTop }
     public enum LegendAlignmentHorizontal { Right }
     public enum LegendAlignmentVertical { TopOutside }
@@ -214,6 +214,7 @@ namespace DevExpress.XtraCharts
         {
             Series = new SeriesCollection(this);
             DoubleBuffered = true;
+            ResizeRedraw = true;
             BackColor = Color.White;
         }
 
@@ -235,12 +236,6 @@ namespace DevExpress.XtraCharts
         {
             base.OnPaint(e);
             Render(e.Graphics, ClientRectangle);
-        }
-
-        protected override void OnResize(EventArgs e)
-        {
-            base.OnResize(e);
-            Invalidate();
         }
 
         /// <summary>Shows the chart as painted now, titles included, in a window of its own.</summary>

@@ -57,7 +57,7 @@ namespace DevExpress.XtraEditors
 
         public void Add(object value)
         {
-            base.Add(new CheckedListBoxItem(owner, value));
+            base.Add(new CheckedListBoxItem(owner));
             owner.AddToBox(value);
         }
     }
@@ -66,9 +66,7 @@ namespace DevExpress.XtraEditors
     {
         private readonly CheckedListBoxControl owner;
         internal CheckState state = CheckState.Unchecked;
-        internal CheckedListBoxItem(CheckedListBoxControl owner, object value) { this.owner = owner; Value = value; }
-
-        public object Value { get; }
+        internal CheckedListBoxItem(CheckedListBoxControl owner) { this.owner = owner; }
 
         public CheckState CheckState
         {
