@@ -32,6 +32,14 @@ public class SampleTests
     }
 
     [Fact]
+    public void Histogram_counts_the_largest_value()
+    {
+        var pdf = Sample.Get_PDF(Enumerable.Range(1, 13).Select(i => (double)i).ToArray(), 100);
+        Assert.Equal(13, pdf.Sum(p => p.n));
+        Assert.Equal(1, pdf.Last().n);
+    }
+
+    [Fact]
     public void Written_sample_reads_back_the_same()
     {
         var s = new Sample(OneToTen);
@@ -69,6 +77,14 @@ public class WeightedDistributionTests
         Assert.Equal(2, pm.Odds, 12);
         Assert.Equal(3, pm.Ratio(1, 1), 12);
         Assert.Equal(Math.Sqrt(1.25) / 0.5, pm.Ratio(2, 2), 12);
+    }
+
+    [Fact]
+    public void Pdf_puts_a_tie_at_the_top_in_the_last_bin()
+    {
+        var pdf = new WeightedDistribution(new[] { 0.1, 0.2, 0.7, 0.7 }.Select(v => new ProbWeight { value = v, weight = 0.25 })).PDF(10);
+        Assert.Equal(1, pdf.Sum(p => p.prob), 6);
+        Assert.Equal(0.5f, pdf.Last().prob, 6);
     }
 
     [Fact]

@@ -212,8 +212,9 @@ namespace Common
 
                 while (dove < n)
                 {
-                    // A value equal to the bin's upper bound goes to the next bin.
-                    if (floats[dove] >= pt.x) { break; }
+                    // A value equal to the bin's upper bound goes to the next bin; the last bin
+                    // takes all that remain, since its float-summed edge can end below the largest.
+                    if (floats[dove] >= pt.x && i < points) { break; }
                     else { dove++; count++; }
                 }
 

@@ -96,12 +96,13 @@ namespace Common
             }
 
             // Upper edges of the bins. Each value's weight goes to the bin whose edge search
-            // returns, so prob holds summed weight, not a count.
+            // returns, so prob holds summed weight, not a count. A value past the float-summed
+            // last edge goes to the last bin.
             var search = pdf.pdf.Select(p => (double)(p.x + p.range)).ToArray();
 
             sample.ForEach(v =>
                 {
-                    int pos = Utilities.BinarySearch(v.value, search);
+                    int pos = Math.Min(Utilities.BinarySearch(v.value, search), points - 1);
                     pdf.pdf[pos].prob += (float)v.weight;                    
                 });
 
