@@ -92,6 +92,8 @@ public class LongSurvivalTests
         var p = Panel();
         var chart = Chart(p);
         Ui.Find<RadioButton>(p, "optSurvivalAges").Checked = true;
+        Ui.Find<integerupdownAge>(p, "nudAge0").Age = 40;
+        Assert.Equal(62, Ui.Find<integerupdownAge>(p, "nudAge0").Age);
         Ui.Find<integerupdownAge>(p, "nudAge").Age = 90;
         Assert.Equal(new[] { 90, 102 }, new[] { Ui.Find<integerupdownAge>(p, "nudAge0").Age, Ui.Find<integerupdownAge>(p, "nudAge1").Age });
         Assert.Equal(90, Ui.Find<integerupdownAge>(p, "nudAge0").MinAge);
@@ -220,6 +222,9 @@ public class LongGenderGapTests
     public void Survival_age_stays_at_or_above_the_current_age()
     {
         var p = Panel();
+        Ui.Find<RadioButton>(p, "optSurvAge").Checked = true;
+        Ui.Find<integerupdownAge>(p, "nudSurvAge").Age = 50;
+        Assert.Equal(62, Ui.Find<integerupdownAge>(p, "nudSurvAge").Age);
         Ui.Find<integerupdownAge>(p, "nudCurrentAge").Age = 90;
         Assert.Equal(new[] { 90, 90 }, new[] { Ui.Find<integerupdownAge>(p, "nudSurvAge").MinAge, Ui.Find<integerupdownAge>(p, "nudSurvAge").Age });
     }

@@ -55,6 +55,7 @@ namespace LTA
             nudCoh1.Initialize(coh1, Calculate);
             nudCurrentAge.Initialize(age_current, Calculate, false);
             nudSurvAge.Initialize(age_survival, Calculate, false);
+            nudSurvAge.SetMinAgeNoRecalc(nudCurrentAge.Age);
             nudSurvProb.Initialize(prob_survival, Calculate);
             chkCalYear.CheckedChanged += (_s, _e) => Calculate();
 

@@ -110,9 +110,10 @@ namespace LTA
             series_survival_age_lst.Add(new Series_Option_SurvivalAge(dxChart.Series["SurvAge4"], chkAge4, nudAge4));
             series_survival_age_lst.Add(new Series_Option_SurvivalAge(dxChart.Series["SurvAge5"], chkAge5, nudAge5));
 
-            // Keeps every survival-age spinner at or above the attained age, without triggering a
-            // recalc, before Calculate runs for the new age.
+            // Keeps every survival-age spinner at or above the attained age, from setup on, without
+            // triggering a recalc, before Calculate runs for the new age.
             nudAge.PreRecalcAgeChanged += (_s, new_age) => series_survival_age_lst.ForEach(s => s.nud.SetMinAgeNoRecalc(new_age));
+            series_survival_age_lst.ForEach(s => s.nud.SetMinAgeNoRecalc(nudAge.Age));
 
             Action<RadioButton> optch = rb =>
             {
