@@ -201,6 +201,7 @@ public class UtilitiesTests
         Assert.Equal(new[] { 0, 2.5, 5.5, 7.5, 9 }, p);
         Assert.Equal(Enumerable.Range(0, 10).Select(i => (double)i), vals);
         Assert.Null(u.GetPercentiles(new double[] { 1, 2, 3 }, 4));
+        Assert.Equal(new double[] { 1, 2.5, 3.5, 4, 4 }, u.GetPercentiles(new double[] { 4, 1, 3, 2 }, 4));
     }
 
     [Fact]
@@ -224,6 +225,7 @@ public class UtilitiesTests
         Assert.Equal(2, u.BinarySearch(30, v));
         Assert.Equal(3, u.BinarySearch(35, v));
         Assert.Equal(1, u.BinarySearch(15, new double[] { 10, 20 }));
+        Assert.Equal(0, u.BinarySearch(10, new double[] { 10 }));
     }
 
     [Fact]

@@ -50,7 +50,8 @@ namespace Common
         {
             // Sorts the caller's array in place, and returns null when there are fewer values than
             // ntiles. Cut p averages the values at and after index floor(p*count/ntiles): with 10
-            // values and 4 tiles, cut 1 is the mean of vals[2] and vals[3].
+            // values and 4 tiles, cut 1 is the mean of vals[2] and vals[3]. With as many values as
+            // ntiles, cut ntiles-1 has no value after it and is the last value.
             int count = vals.Length;
             if (count < ntiles) return null;
             double[] pcts = new double[ntiles + 1];
@@ -61,7 +62,7 @@ namespace Common
             for (int p = 1; p < ntiles; p++)
             {
                 int i = (int)(inc * p);
-                pcts[p] = (vals[i] + vals[i + 1]) / 2;
+                pcts[p] = (vals[i] + vals[Math.Min(i + 1, count - 1)]) / 2;
             }
             return pcts;
         }
@@ -268,7 +269,7 @@ namespace Common
 
         public static float Float(Object x) { return Convert.ToSingle(x); }
 
-        public static decimal Decimal(Object x) { return Convert.ToDecimal(Convert.ToDouble(x)); }
+        public static decimal Decimal(Object x) { return Convert.ToDecimal(x); }
 
         /// <summary>Convenient inline cast to bool for parsing DB stuff.</summary>
         public static bool Bool(Object x) { return Convert.ToBoolean(x); }
@@ -292,18 +293,18 @@ namespace Common
         public static bool ToBool(this int i) { return i != 0; }
 
         /// <summary>
-        /// Adds half a step, then the cast to long truncates toward zero: with n = 5, 12 gives 10
-        /// and 13 gives 15.
+        /// Adds half a step, then takes the floor: with n = 5, 12 gives 10 and 13 gives 15, and
+        /// with n = 1, -2.7 gives -3.
         /// </summary>
         public static long RoundToNearest(double x, int n)
         {
-            double z = x / n; z += .5; return ((long)z) * n;
+            double z = x / n; z += .5; return ((long)Math.Floor(z)) * n;
         }
 
 
         /// <summary>Convenient "Round 0.5 up" (always) function.</summary>
         public static long RoundToNearest(decimal x, int n) { return RoundToNearest((double)x, n); }
-        public static int Round(double x) { return (int)(x + 0.5); }
+        public static int Round(double x) { return (int)Math.Floor(x + 0.5); }
 
         public static void DoEvents() { Application.DoEvents(); }
 
@@ -331,7 +332,7 @@ namespace Common
         /// <summary>
         /// values_sorted must be ascending. Returns the index of the first element greater than v,
         /// 0 below the first, and Length above the last: for [10, 20, 30], 15 gives 1 while 20 and
-        /// 30 both give 2.
+        /// 30 both give 2. For [10], 10 gives 0.
         /// </summary>
         public static int BinarySearch(double v, double[] values_sorted)
         {
@@ -346,7 +347,7 @@ namespace Common
             {
                 int mid = (top + bot) / 2;
                 if (v < values_sorted[mid]) top = mid; else bot = mid;
-            } while ((top - bot) != 1);
+            } while ((top - bot) > 1);
             return top;
         }
 
