@@ -69,6 +69,7 @@ namespace LTA
         /// </summary>
         List<XRLabel> coh_headers = new List<XRLabel>();
         List<XRLabel> coh_values = new List<XRLabel>();
+        EventHandler print_row;
         public dxrBasic()
         {
             InitializeComponent();
@@ -123,9 +124,10 @@ namespace LTA
                 coh_headers[i].Visible = coh_values[i].Visible = true;
                 coh_headers[i].Text = cohs[i].birthyear + " " + u.Sex.Displays(cohs[i].sex);
             }
-            // The handler closes over cols and data. Calling LoadnShow again on the same instance
-            // attaches a second handler, and both run for every row.
-            Detail.BeforePrint += (_s, _e) =>
+            // The handler closes over cols and data, so the one from an earlier call on the same
+            // instance is detached before the new one is attached.
+            Detail.BeforePrint -= print_row;
+            print_row = (_s, _e) =>
             {
                 // GetCurrentRow() is the zero-based position in the age list, so the row number
                 // doubles as the age printed and as the index into every value series; each
@@ -139,6 +141,7 @@ namespace LTA
                     coh_values[c].Text = data[c][rn].ToString("#0.0000");
                 }
             };
+            Detail.BeforePrint += print_row;
             // The data source is set after the handler is attached. It supplies one detail row per
             // age; the row objects are never read, only their position.
             DataSource = VALNODEX.Data.ages_years.GetRangeValues();
