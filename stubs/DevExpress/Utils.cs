@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.Utils: only the members that 001_LTA uses.
+// Stand-in for DevExpress.Utils: only the members that LTA uses.
 namespace DevExpress.Utils
 {
     public enum DefaultBoolean { True, False }

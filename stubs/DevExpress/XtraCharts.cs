@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraCharts: only the types and members that 001_LTA uses. Designer
+// Stand-in for DevExpress.XtraCharts: only the types and members that LTA uses. Designer
 // settings are plain properties; the chart paints its titles and each visible series' points
 // as a line over the axis ranges that the code set, and ShowPrintPreview shows that picture.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraPrinting and DevExpress.XtraReports.UI: only the types and members
-// that 001_LTA uses. Designer settings are plain properties. ShowPreview lays out the report
+// that LTA uses. Designer settings are plain properties. ShowPreview lays out the report
 // header and page header once and the detail band once per row of DataSource, raising the
 // detail's BeforePrint before its labels are read, and shows the lines in a window.
 using System;
