@@ -100,15 +100,14 @@ namespace LTA
             graph_series_to_remove.ForEach(s => dxChart.Series.Remove(s));
 
             XYDiagram d = (XYDiagram)dxChart.Diagram;
-            var axis_constand_lines = d.AxisX.ConstantLines;
-            var clAgeRangeLeft = axis_constand_lines.GetConstantLineByName("age_range_lo");
-            var clAgeRangeRight = axis_constand_lines.GetConstantLineByName("age_range_hi");
+            var axis_constant_lines = d.AxisX.ConstantLines;
+            var clAgeRangeLeft = axis_constant_lines.GetConstantLineByName("age_range_lo");
+            var clAgeRangeRight = axis_constant_lines.GetConstantLineByName("age_range_hi");
 
             ages.ForEach(age =>
             {
                 var graph_series = (Series)s0.Clone();
-                var graph_series_data = coh [age * 12].D_annual;
-                graph_series.DataSource = graph_series_data;
+                graph_series.DataSource = coh [age * 12].D_annual;
                 graph_series.Name = "Age " + age;
                 graph_series.View.Color = Color.Empty; // uses a default from color palette
                 dxChart.Series.Add(graph_series);

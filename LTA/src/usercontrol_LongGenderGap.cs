@@ -112,7 +112,7 @@ namespace LTA
                 string XAxis_title = this.fnc == 0 ? "Probability (%) of Survival" :
                     this.fnc == 1 || this.fnc ==2 ? "Age (years)" : "";
                 new dxrLongGenderGap().
-                    LoadnShow((dxChart.Titles[0] as ChartTitle).Text, age, XAxis_title, ChartDataList);
+                    LoadnShow(dxChart.Titles[0].Text, age, XAxis_title, ChartDataList);
             };
         }
 
@@ -150,11 +150,10 @@ namespace LTA
 
 
             var males_data = new Dictionary<int, Base_Age_Month>();
-            // Index 1 feeds the male series and index 0 the female series. Swapping them flips the
-            // sign of the gap.
-            coh_list.Foreach(coh => males_data[coh] = Data.Cohorts[coh][1].Get_Base_Age_Month(age_c));
+            // Swapping the sexes flips the sign of the gap.
+            coh_list.Foreach(coh => males_data[coh] = Data.Cohorts[coh][Sex.Male].Get_Base_Age_Month(age_c));
             var females_data = new Dictionary<int, Base_Age_Month>();
-            coh_list.Foreach(coh => females_data[coh] = Data.Cohorts[coh][0].Get_Base_Age_Month(age_c));
+            coh_list.Foreach(coh => females_data[coh] = Data.Cohorts[coh][Sex.Female].Get_Base_Age_Month(age_c));
 
 
             // With the calendar-year option, X is birth year plus current age. Quantile returns
@@ -195,13 +194,13 @@ namespace LTA
                 // Gridlines are every 10 years once the range spans 10 or more, and every year
                 // otherwise.
                 xyd.AxisX.GridSpacing = calyear_range.spread >= 10 ? 10 : 1;
-                ((Axis2D) xyd.AxisX).Title.Text = "Calendar Year at Age " + age;
+                xyd.AxisX.Title.Text = "Calendar Year at Age " + age;
             }
             else
             {
                 xyd.AxisX.Range.SetInternalMinMaxValues(coh_list.first, coh_list.exclusiveEnd);
                 xyd.AxisX.GridSpacing = coh_list.spread >= 10 ? 10 : 1;
-                ((Axis2D) xyd.AxisX).Title.Text = "Birth Year";
+                xyd.AxisX.Title.Text = "Birth Year";
             }
 
             string common_title =
@@ -213,18 +212,18 @@ namespace LTA
             {
                 // Probability
                 xyd.AxisY.Range.SetInternalMinMaxValues(0, 100);
-                ((Axis2D) xyd.AxisY).Title.Text = "Probability of Survival (%)";
-                ((Axis2D) xyd.SecondaryAxesY[0]).Title.Text = "Gap in Probability (percentage points)";
-                ((ChartTitle) dxChart.Titles[0]).Text = "Probability of Survival to Age " + age_surv + common_title;
+                xyd.AxisY.Title.Text = "Probability of Survival (%)";
+                xyd.SecondaryAxesY[0].Title.Text = "Gap in Probability (percentage points)";
+                dxChart.Titles[0].Text = "Probability of Survival to Age " + age_surv + common_title;
             }
             else
             {
                 // The age axis runs from the current age up to Data.ages_years.exclusiveEnd.
                 xyd.AxisY.Range.SetInternalMinMaxValues(age, Data.ages_years.exclusiveEnd);
                 xyd.AxisY.GridSpacing = (Data.ages_years.exclusiveEnd - age) > 10 ? 10 : 1;
-                ((Axis2D) xyd.AxisY).Title.Text = "Age (years)";
-                ((Axis2D) xyd.SecondaryAxesY[0]).Title.Text = "Gap in Age (years)";
-                ((ChartTitle) dxChart.Titles[0]).Text = fnc == 1 ?
+                xyd.AxisY.Title.Text = "Age (years)";
+                xyd.SecondaryAxesY[0].Title.Text = "Gap in Age (years)";
+                dxChart.Titles[0].Text = fnc == 1 ?
                     "Expected Age at Death" + common_title :
                     "Age at Death for " + (surv_prob*100) + "% Survival Percentile" + common_title;
             }

@@ -150,10 +150,10 @@ namespace LTA
                 List<Series_Option> data_series = opt == 0 ? series_percentiles_lst.Select(s => s as Series_Option).ToList()
                     : opt == 1 ? series_survival_age_lst.Select(s => s as Series_Option).ToList()
                     : null;
-                var pie_data = new List<dxrd_LongSurvival>();
+                var rows = new List<dxrd_LongSurvival>();
                 for (int i = 0; i < birth_year_values.Count(); i++)
                 {
-                    var pied = new dxrd_LongSurvival() {
+                    var row = new dxrd_LongSurvival() {
                         BirthYear = birth_year_values[i],
                         CalYearAtAge = birth_year_values[i] + at_age,
                     };
@@ -167,20 +167,20 @@ namespace LTA
                         // filled the dictionary.
                         var val = (data_series[j].s.DataSource as PointF[])[i].Y;
                         if (j == 0)
-                            pied.val_0 = val;
+                            row.val_0 = val;
                         if (j == 1)
-                            pied.val_1 = val;
+                            row.val_1 = val;
                         if (j == 2)
-                            pied.val_2 = val;
+                            row.val_2 = val;
                         if (j == 3)
-                            pied.val_3 = val;
+                            row.val_3 = val;
                         if (j == 4)
-                            pied.val_4 = val;
+                            row.val_4 = val;
                         if (j == 5)
-                            pied.val_5 = val;
+                            row.val_5 = val;
                     }
 
-                    pie_data.Add(pied);
+                    rows.Add(row);
                 }
                 string[] col_titles = new string[6];
                 if (opt == 0)
@@ -206,11 +206,11 @@ namespace LTA
                   : opt == 1 ? "Probability (%) of Surviving to..." : "";
 
                 var ls = new dxrLongSurvival();
-                ls.LoadnShow(this.dxChart.Titles[0].Text, col_titles, at_age, col0_title, pie_data);
+                ls.LoadnShow(this.dxChart.Titles[0].Text, col_titles, at_age, col0_title, rows);
             };
         }
 
-        private int opt { get { return optPercentiles.Checked ? (int)0 : optSurvivalAges.Checked ? (int)1 : -1; } }
+        private int opt { get { return optPercentiles.Checked ? 0 : optSurvivalAges.Checked ? 1 : -1; } }
 
         private void Calculate()
         {
@@ -1137,7 +1137,7 @@ namespace LTA
             {
                 // Builds one point per cohort. X comes from X_axis_values, and Y comes from fnc
                 // applied to that cohort's base data.
-                this.s.DataSource = coh_base_age_data.Select(kv => { return new PointF((float)X_axis_values[kv.Key], (float)fnc(kv.Value)); }).ToArray();
+                this.s.DataSource = coh_base_age_data.Select(kv => { return new PointF(X_axis_values[kv.Key], (float)fnc(kv.Value)); }).ToArray();
 
                 UpdateLegendText();
             }
