@@ -59,7 +59,7 @@ namespace Common
             {
                 // Bartlett-style standard error: sqrt((1 + 2 * sum of r_k^2 for k < i) / n).
                 // square[0] is 0, so at lag 1 this is 1/sqrt(n).
-                se[i] = Math.Sqrt((1 + 2 * (square.Take(i).Sum())) / (double)(n));
+                se[i] = Math.Sqrt((1 + 2 * (square.Take(i).Sum())) / n);
                 if (Math.Abs(r[i]) > se[i]) count++;
             }
 

@@ -52,7 +52,7 @@ namespace Common
         //Normal Distribution based CVaR (aka Expected Shortfall) calculation
         public double nCVaR5
         {   //tail mean of 5 percent at left tail of normal distribution is estimated to be -2.06 * (sample stddev)
-            get { return mean - (double)2.06 * s; }
+            get { return mean - 2.06 * s; }
         }
 
 
@@ -66,7 +66,7 @@ namespace Common
 
             {
                 v = values_sorted.ToArray();
-                double N = (double)(n = v.Length);
+                double N = n = v.Length;
                 Min = v[0];
                 Max = v.Last();
 
@@ -198,7 +198,7 @@ namespace Common
             List<DistPoint> pdf = new List<DistPoint>();
             float lower = floats[0] - float.Epsilon;
             float upper = floats.Last() + float.Epsilon;
-            float range = (upper - lower) / (float)points;
+            float range = (upper - lower) / points;
             pdf.Add(new DistPoint() { n = 0, x = lower, prob = 0, range = 0, y = 0 });
 
             int dove = 0;   //stands for 'data over(align)'

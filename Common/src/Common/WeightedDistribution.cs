@@ -38,9 +38,6 @@ namespace Common
                 this.Min = this.sample[0].value;
                 this.Max = this.sample.Last().value;
 
-                // total is computed but never used to divide, so weights that do not sum to 1
-                // scale mean and s2.
-                double total = this.sample.Sum(s => s.weight);
                 double u = 
                 this.mean = this.sample.Sum(s => s.value * s.weight);
 
@@ -68,7 +65,7 @@ namespace Common
 
             for (int i = 1; i < pointCount; i++)
             {
-                double goal = (double)i / 100.0;
+                double goal = (double)i / pointCount;
                 // First value whose cumulative weight reaches i%. First throws if the weights sum
                 // below the goal.
                 this.Percentiles[i] = this.sample.First(pw => pw.cumul >= goal).value;
@@ -106,7 +103,7 @@ namespace Common
                     pdf.pdf[pos].prob += (float)v.weight;                    
                 });
 
-            pdf.pdf.ForEach(p => { p.y = p.prob / (float)pdf.range; });
+            pdf.pdf.ForEach(p => { p.y = p.prob / pdf.range; });
 
             return pdf.pdf;
         }

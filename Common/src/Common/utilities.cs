@@ -93,7 +93,7 @@ namespace Common
             Func<double, double> F;
             double pmt = 1;
             if (periods == 1) rate = (balance - pmt) / pmt;
-            else if (Math.Abs(balance - pmt * (double)periods) < .0000001) rate = 0;
+            else if (Math.Abs(balance - pmt * periods) < .0000001) rate = 0;
             else
             {
                 // F falls as r rises, so a positive F means the rate is too low. Zero is handled
